@@ -207,6 +207,8 @@ public class JoueurControl : MonoBehaviour
     void mort()
     {
         Mort = true;
+        if (ScoreInGame.Score > PlayerPrefs.GetInt("BestScore", 0))
+            PlayerPrefs.SetInt("BestScore", ScoreInGame.Score);
         myTransform.GetComponent<Collider2D>().isTrigger = false;
         myTransform.GetComponent<Rigidbody2D>().gravityScale = 1;
         StopAllCoroutines();

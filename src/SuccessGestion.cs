@@ -6,42 +6,42 @@ public class SuccessGestion : MonoBehaviour {
 
     public static void VisiteCredits()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_VISITE_CREDITS");
+        UnlockSuccess(GPGSIds.achievement_credits);
     }
 
     public static void deaths5()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_DEATHS_5");
+        UnlockSuccess(GPGSIds.achievement_5_deaths);
     }
 
     public static void ShareFBSuccess()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_SHARE_FB");
+        UnlockSuccess(GPGSIds.achievement_share_your_score_on_facebook);
     }
 
     public static void FirstCountrySquare()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_FIRST_COUNTRY_SQUARE");
+        UnlockSuccess(GPGSIds.achievement_first_country_square_unlock);
     }
 
     public static void FirstNormalSquare()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_FIRST_NORMAL_SQUARE");
+        UnlockSuccess(GPGSIds.achievement_first_normal_square_unlock);
     }
 
     public static void AllCountrySquare()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_ALL_COUNTRY_SQUARE");
+        UnlockSuccess(GPGSIds.achievement_all_country_square_unlock);
     }
 
     public static void AllNormalSquare()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_ALL_NORMAL_SQUARE");
+        UnlockSuccess(GPGSIds.achievement_all_normal_square_unlock);
     }
 
     public static void AllSquares()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_ALL_SQUARES");
+        UnlockSuccess(GPGSIds.achievement_all_squares_unlock);
     }
 
     public static void CheckForNumberCountrySquareSuccess(int numbercountrySquare)
@@ -62,17 +62,17 @@ public class SuccessGestion : MonoBehaviour {
 
     public static void LikeFacebookSuccess()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_LIKE_FACEBOOK");
+        UnlockSuccess(GPGSIds.achievement_like_us_on_facebook);
     }
 
     public static void FollowTwitterSuccess()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_FOLLOW_TWITTER");
+        UnlockSuccess(GPGSIds.achievement_follow_on_twitter);
     }
 
     public static void RateSuccess()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_RATE");
+        UnlockSuccess(GPGSIds.achievement_rate_us);
     }
 
 
@@ -95,35 +95,35 @@ public class SuccessGestion : MonoBehaviour {
 
     public static void bestScore20()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_BEST_SCORE_20");
+        UnlockSuccess(GPGSIds.achievement_score_20);
     }
     public static void bestScore50()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_BEST_SCORE_50");
+        UnlockSuccess(GPGSIds.achievement_score_50);
     }
     public static void bestScore100()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_BEST_SCORE_100");
+        UnlockSuccess(GPGSIds.achievement_score_100);
     }
     public static void newBestScore()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_NEW_BEST_SCORE");
+        UnlockSuccess(GPGSIds.achievement_beating_high_score);
     }
     public static void gameInRow10()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_GAME_IN_ROW_10");
+        UnlockSuccess(GPGSIds.achievement_10_games_in_a_row);
     }
     public static void gamePlayed200()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_GAME_PLAYED_200");
+        UnlockSuccess(GPGSIds.achievement_more_than_200_games_played);
     }
     public static void gamePlayed500()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_GAME_PLAYED_500");
+        UnlockSuccess(GPGSIds.achievement_more_than_500_games_played);
     }
     public static void gamePlayed1000()
     {
-        UnlockSuccess("ACHIEVEMENT_ID_GAME_PLAYED_1000");
+        UnlockSuccess(GPGSIds.achievement_more_than_1000_games_played);
     }
 
     private static void UnlockSuccess(string successCode)
