@@ -48,6 +48,20 @@ public abstract class Partie : IDisposable
         }
     }
 
+    /// <summary>
+    /// Runs frames at the pace of the wall clock until the condition holds, for network answers.
+    /// </summary>
+    protected static void Attendre(Func<bool> condition)
+    {
+        for (int i = 0; i < 500 && !condition(); i++)
+        {
+            System.Threading.Thread.Sleep(10);
+            Engine.Step();
+        }
+    }
+
+    protected static double Maintenant => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
     protected static Transform Mur(float x) => Enumerable.Range(0, GestionPatterns.myTransform.childCount).Select(GestionPatterns.myTransform.GetChild)
         .Where(m => m.position.y > -2.6f).OrderBy(m => m.position.y).FirstOrDefault(m => x == 0 || Math.Sign(m.position.x) == Math.Sign(x));
 
@@ -55,10 +69,10 @@ public abstract class Partie : IDisposable
     /// Plays as a careful player in the two middle lanes, dodging each wall in the square's lane,
     /// until the score is reached; then stops dodging and waits for the death menu.
     /// </summary>
-    protected static void Jouer(int points, bool mourir = true)
+    protected static void Jouer(int points, bool mourir = true, Func<bool> fin = null)
     {
         Transform joueur = Scene.Joueur.transform;
-        for (int i = 0; i < 6000 && ScoreInGame.Score < points && !JoueurControl.Mort; i++)
+        for (int i = 0; i < 6000 && ScoreInGame.Score < points && !JoueurControl.Mort && fin?.Invoke() != true; i++)
         {
             Transform mur = Mur(joueur.position.x);
             bool auMilieu = Math.Abs(Math.Abs(joueur.position.x) - 0.93f) < 0.01f;
@@ -75,5 +89,6 @@ public abstract class Partie : IDisposable
         {
             Engine.Step();
         }
+        Engine.Step();
     }
 }
