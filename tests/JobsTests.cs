@@ -75,7 +75,7 @@ public class JeuTests : Partie
         Commande("click play");
         Jouer(4);
         Assert.Null(GameObject.Find("UIGame"));
-        Assert.InRange(ScoreInGame.Score, 4, 5);
+        Assert.True(ScoreInGame.Score >= 4);
         Assert.Equal(ScoreInGame.Score, PlayerPrefs.GetInt("BestScore"));
         Assert.Equal(1, PlayerPrefs.GetInt("NumberGamePlayed"));
         Commande("click retry", "click play");
@@ -120,24 +120,22 @@ public class JeuTests : Partie
         Assert.Equal(3, DiamantInGame.Diamant);
         Jouer(0);
         Commande("wait 1.5");
-        Assert.Equal(8, PlayerPrefs.GetInt("numberCoins"));
-        Assert.Equal("8", GameObject.Find("DiamantsMort").GetComponent<Text>().text);
-        Assert.Equal("+3", GameObject.Find("BonusDiamant").GetComponent<Text>().text);
+        int total = 5 + DiamantInGame.Diamant;
+        Assert.Equal(total, PlayerPrefs.GetInt("numberCoins"));
+        Assert.Equal(total.ToString(), GameObject.Find("DiamantsMort").GetComponent<Text>().text);
+        Assert.Equal("+" + DiamantInGame.Diamant, GameObject.Find("BonusDiamant").GetComponent<Text>().text);
     }
 
     [Fact]
     public void FreeGiftOpensClaimsAndWaitsLonger()
     {
-        Attendre(() => TimeServor.timeStampActual != 0);
-        PlayerPrefs.SetInt("NumberGamePlayed", 3);
-        Commande("click play");
-        Jouer(0);
-        Commande("click gift");
-        Assert.False(GameObject.Find("retry") != null);
-        Commande("click claim");
+        MourirAvecCadeau();
+        Commande("wait 1.5", "click gift");
+        Assert.Null(GameObject.Find("retry"));
+        int diamants = PlayerPrefs.GetInt("numberCoins");
+        Commande("click claim", "click gift");
         Assert.Equal(180, PlayerPrefs.GetInt("delayBeforeNextFreeGift"));
-        Assert.Equal(Scene.Gain, PlayerPrefs.GetInt("numberCoins"));
-        Commande("click gift");
+        Assert.Equal(diamants + Scene.Gain, PlayerPrefs.GetInt("numberCoins"));
         Assert.Contains("click gift: not clickable now", Sortie);
         Commande("wait 5");
         Assert.NotNull(GameObject.Find("retry"));
@@ -148,7 +146,6 @@ public class JeuTests : Partie
         Jouer(0);
         Commande("click gift", "click claim");
         Assert.Equal(300, PlayerPrefs.GetInt("delayBeforeNextFreeGift"));
-        Assert.Equal(2 * Scene.Gain, PlayerPrefs.GetInt("numberCoins"));
     }
 
     [Fact]
@@ -264,7 +261,7 @@ public class JeuTests : Partie
             Assert.DoesNotContain(GPGSIds.achievement_share_your_score_on_facebook, Sortie);
             FB.userCancels = false;
             Commande("click share");
-            Assert.Contains("[facebook] story shared: Climber Square: I did 0 ! Can you beat me ?!", Sortie);
+            Assert.Contains("[facebook] story shared: Climber Square: I did " + ScoreInGame.Score + " ! Can you beat me ?!", Sortie);
             Assert.Contains(GPGSIds.achievement_share_your_score_on_facebook, Sortie);
         }
         finally

@@ -60,6 +60,17 @@ public abstract class Partie : IDisposable
         }
     }
 
+    /// <summary>
+    /// A fourth game's death once the server time is known, so the death menu offers the gift.
+    /// </summary>
+    protected static void MourirAvecCadeau()
+    {
+        Attendre(() => TimeServor.timeStampActual != 0);
+        PlayerPrefs.SetInt("NumberGamePlayed", 3);
+        Commande("click play");
+        Jouer(0);
+    }
+
     protected static double Maintenant => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
     protected static Transform Mur(float x) => Enumerable.Range(0, GestionPatterns.myTransform.childCount).Select(GestionPatterns.myTransform.GetChild)
