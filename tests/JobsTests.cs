@@ -21,10 +21,13 @@ public class TutorielTests : Partie
     {
         Commande("click play", "wait 0.5", "tap left", "wait 0.5");
         Assert.Equal(-0.93f, Scene.Joueur.transform.position.x, 2);
-        Commande("tap right", "wait 1", "tap left", "wait 1", "tap left", "wait 3", "tap right", "wait 1");
+        Commande("tap right", "wait 1", "tap left", "wait 1", "tap left", "wait 3", "tap right", "wait 1.5");
+        Assert.Equal("1", GameObject.Find("Chrono").GetComponent<Text>().text);
         Assert.Equal(1, PlayerPrefs.GetInt("TutoSucceed"));
         Assert.True(GestionJeu.pause);
-        Commande("wait 3");
+        Commande("wait 1");
+        Assert.Equal("GO!", GameObject.Find("Chrono").GetComponent<Text>().text);
+        Commande("wait 1");
         Assert.False(GestionJeu.pause);
         Assert.False(Scene.Tuto.activeInHierarchy);
         Assert.Equal(-0.93f, Scene.Joueur.transform.position.x, 2);
@@ -204,7 +207,8 @@ public class JeuTests : Partie
             Assert.Contains("[store] purchase of no.ads declined", Sortie);
             Assert.Equal(0, PlayerPrefs.GetInt("NoAds"));
             UnityPurchasing.PayNextPurchase();
-            Commande("click noads", "click restore");
+            Scene.Store.OnPurchaseClicked("no.ads");
+            Commande("click restore");
             Assert.Equal(1, PlayerPrefs.GetInt("NoAds"));
             Assert.True(Purchaser.hasNoAd);
             Assert.Contains("[admob] banner hidden", Sortie);
