@@ -83,6 +83,7 @@ public class ChangementSupport : MonoBehaviour
         {
             sizeColor = 0;
             ColorsAlreadyUsed.Clear();
+            ColorsAlreadyUsed.Add(actualCouleur);
         }
 
         // y 11 starts the support above the play area so it scrolls down into place.

@@ -27,11 +27,6 @@ public class DiamantAffichageMenuMort : MonoBehaviour
             {
                 StartCoroutine("GainDelay");
             }
-            numberCoins = numberCoins + DiamantInGame.Diamant;
-            if (numberCoins > 9999)
-            {
-                numberCoins = 9999;
-            }
         }
     }
 
@@ -73,7 +68,7 @@ public class DiamantAffichageMenuMort : MonoBehaviour
         {
             numberCoins = 9999;
         }
-        PlayerPrefs.SetInt("numberCoins",PlayerPrefs.GetInt("numberCoins", 0)+gain);
+        PlayerPrefs.SetInt("numberCoins",System.Math.Min(PlayerPrefs.GetInt("numberCoins", 0)+gain, 9999));
     }
 
     IEnumerator AnimationDiamant(int diamantUp)

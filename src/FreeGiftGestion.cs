@@ -104,6 +104,7 @@ public class FreeGiftGestion : MonoBehaviour
         {
             this.transform.GetComponent<Button>().enabled = true;
             this.transform.GetComponent<Image>().color = new Color(1, 1, 1);
+            this.transform.GetChild(0).gameObject.SetActive(false);
         }
         else
         {

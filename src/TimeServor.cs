@@ -80,7 +80,8 @@ public class TimeServor : MonoBehaviour {
             return 0;
         }
 
-        return System.Convert.ToInt32(posgetwww.text);
+        int timeStamp;
+        return int.TryParse(posgetwww.text, out timeStamp) ? timeStamp : 0;
     }
 
 }

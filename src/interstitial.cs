@@ -38,11 +38,11 @@ public class interstitial : MonoBehaviour {
         {
             monInstance = this;
             DontDestroyOnLoad(this.gameObject);
+            alreadyInitialize = true;
             if (Purchaser.hasNoAd == false)
             {
                 
                 Advertisement.Initialize(UnityGameId, false);
-                alreadyInitialize = true;
                 ChargerAdAdmob();
                 ChargerAdChartboost();
                 StartCoroutine("WaitForAds");

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using ChartboostSDK;
 using Facebook.Unity;
@@ -160,6 +161,19 @@ public class JeuTests : Partie
         Assert.Equal(avant + 120, TimeServor.timeStampActual, 0);
         Commande("pause", "resume");
         Attendre(() => Math.Abs(TimeServor.timeStampActual - Maintenant) < 5);
+        Assert.InRange(TimeServor.timeStampActual, Maintenant - 5, Maintenant + 5);
+    }
+
+    [Fact]
+    public void AnErrorPageFromTheTimeServerIsAskedAgain()
+    {
+        using (HttpClient serveur = new HttpClient())
+        {
+            serveur.PostAsync(Environment.GetEnvironmentVariable("http_proxy"), new StringContent("<html>503 Service Unavailable</html>")).Wait();
+        }
+        TimeServor.timeStampActual = 0;
+        Commande("pause", "resume");
+        Attendre(() => TimeServor.timeStampActual != 0);
         Assert.InRange(TimeServor.timeStampActual, Maintenant - 5, Maintenant + 5);
     }
 

@@ -91,12 +91,12 @@ public class ReglesTests : Partie
     }
 
     [Fact]
-    public void ColumnsTakeANewColourEachTwentyFirstPointOutsideEventsWithoutRepeatInACycle()
+    public void ColumnsTakeANewColourEachTwentyFirstPointOutsideEventsWithoutRepeatInACycleNorAcrossCycles()
     {
         Scene.Joueur.SetActive(false);
         Commande("click play");
         List<int> couleurs = new List<int>();
-        for (int cycle = 0; cycle < 5; cycle++)
+        for (int cycle = 0; cycle < 6; cycle++)
         {
             for (int i = 0; i < 20; i++)
             {
@@ -115,8 +115,9 @@ public class ReglesTests : Partie
             }
             Assert.Single(new[] { Scene.Support1, Scene.Support2 }, s => s.activeSelf);
         }
-        Assert.Equal(5, couleurs.Distinct().Count());
-        Assert.DoesNotContain(0, couleurs);
+        Assert.Equal(5, couleurs.Take(5).Distinct().Count());
+        Assert.DoesNotContain(0, couleurs.Take(5));
+        Assert.NotEqual(couleurs[4], couleurs[5]);
     }
 
     [Fact]
