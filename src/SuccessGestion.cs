@@ -52,9 +52,9 @@ public class SuccessGestion : MonoBehaviour {
         }
 
     }
-    public static void CheckForNumberNormalSquareSuccess(int numbercountrySquare)
+    public static void CheckForNumberNormalSquareSuccess(int numberNormalSquare)
     {
-        if (numbercountrySquare >= 9)
+        if (numberNormalSquare >= 9)
         {
             AllNormalSquare();
         }

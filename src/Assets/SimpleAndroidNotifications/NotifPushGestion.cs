@@ -19,9 +19,9 @@ namespace Assets.SimpleAndroidNotifications
             {
                 if (TimeServor.timeStampActual != 0)
                 {
-                    int LastBuyGift = PlayerPrefs.GetInt("lastFreeGift", 0);
+                    int LastFreeGift = PlayerPrefs.GetInt("lastFreeGift", 0);
                     int DelayBeforenextGift = PlayerPrefs.GetInt("delayBeforeNextFreeGift", 0);
-                    int nextGiftTime = LastBuyGift + DelayBeforenextGift;
+                    int nextGiftTime = LastFreeGift + DelayBeforenextGift;
                     int giftFreeRemainingTime = (int)(nextGiftTime - TimeServor.timeStampActual);
                     if (giftFreeRemainingTime <= 0)
                     {
